@@ -101,11 +101,11 @@ namespace UnityEngine
 			foreach (GameObject go in Everything().Where(g => g.active && g.animation != null)) go.animation.Advance(Time.deltaTime);
 			if (pending != null)
 			{
-				Application.loadedLevelName = pending;
+				string next = pending;
 				pending = null;
 				level.Clear();
 				routines.Clear();
-				layout(Application.loadedLevelName);
+				layout(next);
 			}
 		}
 	}
