@@ -24,7 +24,7 @@ public static class Host
 		Time.timeScale = 1;
 		Engine.quit = false;
 		Engine.layout = Layout;
-		Application.LoadLevel(0);
+		Engine.Load("0");
 		Frames(2);
 	}
 

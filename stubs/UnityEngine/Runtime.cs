@@ -99,14 +99,16 @@ namespace UnityEngine
 				else routines.Add(new KeyValuePair<IEnumerator, float>(r.Key, r.Value - Time.deltaTime));
 			}
 			foreach (GameObject go in Everything().Where(g => g.active && g.animation != null)) go.animation.Advance(Time.deltaTime);
-			if (pending != null)
-			{
-				string next = pending;
-				pending = null;
-				level.Clear();
-				routines.Clear();
-				layout(next);
-			}
+			if (pending != null) Load(pending);
+		}
+
+		// The level is replaced: its objects and their coroutines are gone.
+		public static void Load(string name)
+		{
+			pending = null;
+			level.Clear();
+			routines.Clear();
+			layout(name);
 		}
 	}
 }
