@@ -181,6 +181,7 @@ public class JobTests
 		Assert.True(Shown("btn_buy"));
 		Assert.False(Shown("btn_ok"));
 		Play("click ball_0");
+		Assert.False(Shown("light_3"));
 		Assert.True(Shown("btn_ok"));
 		Assert.False(Shown("btn_buy"));
 	}
