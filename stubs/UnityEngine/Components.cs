@@ -72,7 +72,7 @@ namespace UnityEngine
 			{
 				Collider c = go.GetComponent<Collider>();
 				Vector3 p = go.transform.position;
-				if (c == null || System.Math.Abs(origin.x - p.x) * 2 > c.size.x || System.Math.Abs(origin.z - p.z) * 2 > c.size.z || p.y + c.size.y / 2 <= top)
+				if (c == null || System.Math.Abs(origin.x - p.x) * 2 >= c.size.x || System.Math.Abs(origin.z - p.z) * 2 >= c.size.z || p.y + c.size.y / 2 <= top)
 					continue;
 				top = p.y + c.size.y / 2;
 				hitInfo.collider = c;
