@@ -147,8 +147,8 @@ namespace UnityEngine
 
 		public static void print(object message) { Debug.Log(message); }
 
-		public void StartCoroutine(IEnumerator routine) { Engine.Run(routine); }
-		public void StartCoroutine_Auto(IEnumerator routine) { Engine.Run(routine); }
+		public void StartCoroutine(IEnumerator routine) { Engine.Step(routine); }
+		public void StartCoroutine_Auto(IEnumerator routine) { Engine.Step(routine); }
 
 		// Calls a method of this script by name, public or not; one that returns IEnumerator runs as a coroutine.
 		internal bool Call(string methodName, object value)

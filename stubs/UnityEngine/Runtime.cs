@@ -7,8 +7,8 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum KeyCode { None, Escape }
+	public enum TouchPhase { Began, Ended }
+	public enum KeyCode { Escape }
 	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 
 	public struct Touch
@@ -76,9 +76,8 @@ namespace UnityEngine
 
 		public static IEnumerable<GameObject> Everything() { return level.SelectMany(g => g.Tree()); }
 
-		internal static void Run(IEnumerator routine) { Step(routine); }
-
-		static void Step(IEnumerator routine)
+		// Runs a coroutine to its next yield; it waits there for its WaitForSeconds, or else for the next frame.
+		internal static void Step(IEnumerator routine)
 		{
 			if (routine.MoveNext())
 				routines.Add(new KeyValuePair<IEnumerator, float>(routine, routine.Current is WaitForSeconds ? ((WaitForSeconds)routine.Current).seconds : 0));
