@@ -224,6 +224,7 @@ public static class Levels
 		lane.text_highscore = Text("text_highscore", window);
 		lane.text_ticket = Text("text_ticket", window);
 		lane.text_totalticket = Text("text_totalticket", window);
+		// Pause comes last, so that it is handed the Resume and Facebook buttons made before it.
 		foreach (btns type in new[] { btns.Resume, btns.facebook, btns.Mainmenu, btns.replay, btns.Pause })
 		{
 			Pause b = Button<Pause>("btn_" + type, type == btns.Pause ? null : window);
@@ -240,6 +241,8 @@ public static class Levels
 		}
 
 		int[] points = { 10, 20, 30, 40, 50, 100 };
+		GameObject score = Effect("particals_score");
+		GameObject extra = Effect("particals_extraball");
 		for (int i = 1; i <= 6; i++)
 		{
 			call_particals hole = Make("hole_" + i).AddComponent<call_particals>();
@@ -247,8 +250,8 @@ public static class Levels
 			hole.transform.position = lane.extraballposition[i].position;
 			hole.cylinger_no = i;
 			hole.scores = points[i - 1];
-			hole.particals_frb = Effect("particals_score");
-			hole.particals_extra = Effect("particals_extraball");
+			hole.particals_frb = score;
+			hole.particals_extra = extra;
 			hole.partical_autio = Sound("hole");
 		}
 		Sheet();
