@@ -381,6 +381,18 @@ public class JobTests
 		Assert.Equal(new[] { "X", " ", "20", "3", "/", "34", "4", "2", "40" },
 			new[] { "roll1_1", "roll2_1", "total_1", "roll1_2", "roll2_2", "total_2", "roll1_3", "roll2_3", "total_3" }.Select(Text));
 		Assert.Equal("40", Text("text_total"));
+		// Strikes wait for the next two balls, a turkey's first is 30; the tenth frame has no next one.
+		Roll(all);
+		Roll(all);
+		Roll(all);
+		Roll(1, 2, 3, 4, 5);
+		Roll();
+		Roll(all);
+		Roll(all);
+		Roll(1, 2, 3);
+		Roll(4, 5, 6, 7, 8, 9, 10);
+		Assert.Equal(new[] { "70", "95", "110", "115", "138", "158", "168" },
+			Enumerable.Range(4, 7).Select(n => Text("total_" + n)));
 	}
 
 	[Fact]
@@ -391,9 +403,9 @@ public class JobTests
 		Assert.False(Shown("window_single_player"));
 		Roll(all);
 		Assert.True(Shown("window_single_player"));
-		Assert.Equal("180", Text("window_single_player/text_userscore"));
-		Assert.Equal(180, PlayerPrefs.GetInt("bestscore"));
-		Assert.Equal("180", Text("window_single_player/text_bestscore"));
+		Assert.Equal("270", Text("window_single_player/text_userscore"));
+		Assert.Equal(270, PlayerPrefs.GetInt("bestscore"));
+		Assert.Equal("270", Text("window_single_player/text_bestscore"));
 		Assert.Equal(0, Time.timeScale);
 	}
 
@@ -420,8 +432,27 @@ public class JobTests
 		Roll(all);
 		Play("wait 1");
 		Assert.True(Shown("window_double_player"));
-		Assert.Equal("180", Text("window_double_player/text_p1score"));
-		Assert.Equal("180", Text("window_double_player/text_p2score"));
+		Assert.Equal("270", Text("window_double_player/text_p1score"));
+		Assert.Equal("260", Text("window_double_player/text_p2score"));
+		Assert.Equal(0, Time.timeScale);
+	}
+
+	[Fact]
+	public void Two_players_tenth_frame_spares_count_and_the_game_stops()
+	{
+		Play("click btn_gamemode", "click btn_double");
+		for (int turn = 0; turn < 20; turn++)
+		{
+			if (turn / 2 == 7 || turn / 2 == 8) Roll(all);
+			else
+			{
+				Roll(1, 2, 3);
+				Roll(4, 5, 6, 7, 8, 9, 10);
+			}
+			Play("wait 1");
+		}
+		Assert.Equal("151", Text("window_double_player/text_p1score"));
+		Assert.Equal("151", Text("window_double_player/text_p2score"));
 		Assert.Equal(0, Time.timeScale);
 	}
 }

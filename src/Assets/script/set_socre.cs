@@ -312,18 +312,27 @@ public class set_socre : UnityEngine.MonoBehaviour
 				 */
 				p1_r_1[Rounds_p1] = how_pins_fall;
 				how_pins_fall = 0;
-				if (is_strike_p1) {
+				if (strike_no1 >= 2) {
 					is_strike_p1 = false;
 					//如果是strike的話，必須計算看看再下兩局裡是不是也有strike，如果有的話，
 					//將所有strike裡的分數再加到下兩局的分數裡。
-					total_scores_p1 = total_scores_p1 + 10 + p1_r_1[Rounds_p1] + p1_r_2[Rounds_p1] + 1;
-					p1_r_t[Rounds_p1 - 1] = total_scores_p1;
+					total_scores_p1 = total_scores_p1 + 10 + p1_r_1[Rounds_p1 - 1] + p1_r_1[Rounds_p1];
+					p1_r_t[Rounds_p1 - 2] = total_scores_p1;
 				}
 				is_first_round_p1 = true;
 				//換下一局重新擺設
 				resetbottles();
 				//換下一局重新計算
 				Rounds_p1++;
+				//第十局之後沒有下一局，strike就以已投的球計分
+				if (Rounds_p1 >= 10) {
+					if (p1_r_t[8] == -1) {
+						total_scores_p1 = total_scores_p1 + 20;
+						p1_r_t[8] = total_scores_p1;
+					}
+					total_scores_p1 = total_scores_p1 + 10;
+					p1_r_t[9] = total_scores_p1;
+				}
 				//偵測是否已經有進strike，如果沒有的話，這一局將是strike
 				is_strike_p1 = true;
 				strike_no1++;
@@ -332,6 +341,11 @@ public class set_socre : UnityEngine.MonoBehaviour
 				 * 除non strike之外，就一般情況，將第一次投的保齡球數量存到p1_r_1裡
 				 */
 				p1_r_1[Rounds_p1] = how_pins_fall;
+				//前兩局都是strike的話，前前局的分數加上這一投
+				if (strike_no1 >= 2) {
+					total_scores_p1 = total_scores_p1 + 20 + how_pins_fall;
+					p1_r_t[Rounds_p1 - 2] = total_scores_p1;
+				}
 				//換下一局重新計算第二局的保齡球數量
 				is_first_round_p1 = false;
 			}
@@ -371,8 +385,8 @@ public class set_socre : UnityEngine.MonoBehaviour
 				total_scores_p1 = total_scores_p1 + 10 + p1_r_1[Rounds_p1] + p1_r_2[Rounds_p1];
 				p1_r_t[Rounds_p1 - 1] = total_scores_p1;
 			}
-			//如果是非spare的話，纔把總分計算
-			if (!is_spare_p1) {
+			//如果是非spare的話，纔把總分計算；第十局之後沒有下一局，spare也在這裡計算
+			if (!is_spare_p1 || Rounds_p1 >= 9) {
 				total_scores_p1 = total_scores_p1 + p1_r_1[Rounds_p1] + p1_r_2[Rounds_p1];
 				p1_r_t[Rounds_p1] = total_scores_p1;
 			}
@@ -434,16 +448,25 @@ public class set_socre : UnityEngine.MonoBehaviour
 				//如果是strike，那局數直接進1
 				p1_r_1[Rounds_p1] = how_pins_fall;
 				how_pins_fall = 0;
-				if (is_strike_p1) {
+				if (strike_no1 >= 2) {
 					is_strike_p1 = false;
 					//如果是strike的話，必須計算看看再下兩局裡是不是也有strike，如果有的話，
 					//將所有strike裡的分數再加到下兩局的分數裡。
-					total_scores_p1 = total_scores_p1 + 10 + p1_r_1[Rounds_p1] + p1_r_2[Rounds_p1] + 1;
-					p1_r_t[Rounds_p1 - 1] = total_scores_p1;
+					total_scores_p1 = total_scores_p1 + 10 + p1_r_1[Rounds_p1 - 1] + p1_r_1[Rounds_p1];
+					p1_r_t[Rounds_p1 - 2] = total_scores_p1;
 				}
 				is_first_round_p1 = true;
 				//換下一局
 				Rounds_p1++;
+				//第十局之後沒有下一局，strike就以已投的球計分
+				if (Rounds_p1 >= 10) {
+					if (p1_r_t[8] == -1) {
+						total_scores_p1 = total_scores_p1 + 20;
+						p1_r_t[8] = total_scores_p1;
+					}
+					total_scores_p1 = total_scores_p1 + 10;
+					p1_r_t[9] = total_scores_p1;
+				}
 				//偵測是否已經有進strike，如果沒有的話，這一局將是strike
 				is_strike_p1 = true;
 				text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
@@ -461,6 +484,11 @@ public class set_socre : UnityEngine.MonoBehaviour
 			} else {
 				//從第一投中擊中球瓶的數量為局分數，存在plr_1中，如果是歸零的話，就代表沒有strike
 				p1_r_1[Rounds_p1] = how_pins_fall;
+				//前兩局都是strike的話，前前局的分數加上這一投
+				if (strike_no1 >= 2) {
+					total_scores_p1 = total_scores_p1 + 20 + how_pins_fall;
+					p1_r_t[Rounds_p1 - 2] = total_scores_p1;
+				}
 				//換下一局吧
 				is_first_round_p1 = false;
 				//顯示第一位玩家這局比賽中擊中球瓶的數量有多少
@@ -483,8 +511,8 @@ public class set_socre : UnityEngine.MonoBehaviour
 				total_scores_p1 = total_scores_p1 + 10 + p1_r_1[Rounds_p1] + p1_r_2[Rounds_p1];
 				p1_r_t[Rounds_p1 - 1] = total_scores_p1;
 			}
-			//如果是非spare的話，纔把總分計算
-			if (!is_spare_p1) {
+			//如果是非spare的話，纔把總分計算；第十局之後沒有下一局，spare也在這裡計算
+			if (!is_spare_p1 || Rounds_p1 >= 9) {
 				total_scores_p1 = total_scores_p1 + p1_r_1[Rounds_p1] + p1_r_2[Rounds_p1];
 				p1_r_t[Rounds_p1] = total_scores_p1;
 			}
@@ -522,15 +550,24 @@ public class set_socre : UnityEngine.MonoBehaviour
 			if (how_pins_fall == 10) {
 				p2_r_1[Rounds_p2] = how_pins_fall;
 				how_pins_fall = 0;
-				if (is_strike_p2) {
+				if (strike_no2 >= 2) {
 					is_strike_p2 = false;
 					//如果是strike的話，必須計算看看再下兩局裡是不是也有strike，如果有的話，
 					//將所有strike裡的分數再加到下兩局的分數裡。
-					total_scores_p2 = total_scores_p2 + 10 + p2_r_1[Rounds_p2] + p2_r_2[Rounds_p2] + 1;
-					p2_r_t[Rounds_p2 - 1] = total_scores_p2;
+					total_scores_p2 = total_scores_p2 + 10 + p2_r_1[Rounds_p2 - 1] + p2_r_1[Rounds_p2];
+					p2_r_t[Rounds_p2 - 2] = total_scores_p2;
 				}
 				is_first_round_p1 = true;
 				Rounds_p2++;
+				//第十局之後沒有下一局，strike就以已投的球計分
+				if (Rounds_p2 >= 10) {
+					if (p2_r_t[8] == -1) {
+						total_scores_p2 = total_scores_p2 + 20;
+						p2_r_t[8] = total_scores_p2;
+					}
+					total_scores_p2 = total_scores_p2 + 10;
+					p2_r_t[9] = total_scores_p2;
+				}
 				//偵測是否已經有進strike，如果沒有的話，這一局將是strike
 				is_strike_p2 = true;
 				text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
@@ -542,9 +579,15 @@ public class set_socre : UnityEngine.MonoBehaviour
 				user_type = User.first_user;
 				text_User_.text = "P1";
 				Show_score_player_1();
+				strike_no2++;
 			} else {
 				//從第一投中擊中球瓶的數量為局分數，存在plr_1中，如果是歸零的話，就代表沒有strike
 				p2_r_1[Rounds_p2] = how_pins_fall;
+				//前兩局都是strike的話，前前局的分數加上這一投
+				if (strike_no2 >= 2) {
+					total_scores_p2 = total_scores_p2 + 20 + how_pins_fall;
+					p2_r_t[Rounds_p2 - 2] = total_scores_p2;
+				}
 				//換下一局吧
 				is_first_round_p1 = false;
 				//顯示第二位玩家這局比賽中擊中球瓶的數量有多少
@@ -576,8 +619,8 @@ public class set_socre : UnityEngine.MonoBehaviour
 				total_scores_p2 = total_scores_p2 + 10 + p2_r_1[Rounds_p2] + p2_r_2[Rounds_p2];
 				p2_r_t[Rounds_p2 - 1] = total_scores_p2;
 			}
-			//如果是非spare的話，纔把總分計算
-			if (!is_spare_p2) {
+			//如果是非spare的話，纔把總分計算；第十局之後沒有下一局，spare也在這裡計算
+			if (!is_spare_p2 || Rounds_p2 >= 9) {
 				total_scores_p2 = total_scores_p2 + p2_r_1[Rounds_p2] + p2_r_2[Rounds_p2];
 				p2_r_t[Rounds_p2] = total_scores_p2;
 			}
@@ -595,6 +638,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 				window_gameover_double_player.active = true;
 				text_double_player_p1score.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
 				text_double_player_p2score.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
+				UnityEngine.Time.timeScale = 0;
 			}
 			UnityEngine.Debug.Log("game over");
 			//遊戲暫時停止，直到1秒後才會執行下列程式
