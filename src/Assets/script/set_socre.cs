@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// 分數計分方式，此腳本會掛在set_score
@@ -124,7 +123,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 		for (int x = 0; x < 10; x++) {
 			is_collide_with_ground[x] = false;
 			gui_bottle[x].active = true;
-			model_bottle[x] = UnityEngine.GameObject.Find(RuntimeServices.op_Addition("Bowling_Pin_", x + 1)).gameObject;
+			model_bottle[x] = UnityEngine.GameObject.Find("Bowling_Pin_" + (x + 1)).gameObject;
 		}
 		Show_score_player_1();
 	}
@@ -145,7 +144,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			   graphics gui is not really hurt pins, just used to distinguish whether or not touch the ground
 			   it should can be used collsion to dertermine which bottles hit touch the ground.
 			 */
-			if (!is_collide_with_ground[x] && col.gameObject.name == RuntimeServices.op_Addition("Cylinder_", x + 1)) {
+			if (!is_collide_with_ground[x] && col.gameObject.name == "Cylinder_" + (x + 1)) {
 				is_collide_with_ground[x] = true;
 				gui_bottle[x].active = false;
 				how_pins_fall++;
@@ -205,18 +204,18 @@ public class set_socre : UnityEngine.MonoBehaviour
 				text_score_r_2[no].text = " ";   
 			} else {
 				if (p1_r_1[no] + p1_r_2[no] == 10) {
-					text_score_r_1[no].text = RuntimeServices.op_Addition(string.Empty, p1_r_1[no]);
+					text_score_r_1[no].text = "" + p1_r_1[no];
 					text_score_r_2[no].text = "/";
 				} else {
 					if (p1_r_1[no] == -1) {
 						text_score_r_1[no].text = string.Empty;
 					} else {
-						text_score_r_1[no].text = RuntimeServices.op_Addition(string.Empty, p1_r_1[no]);
+						text_score_r_1[no].text = "" + p1_r_1[no];
 					}			
 					if (p1_r_2[no] == -1) {
 						text_score_r_2[no].text = string.Empty;
 					} else {
-						text_score_r_2[no].text = RuntimeServices.op_Addition(string.Empty, p1_r_2[no]);
+						text_score_r_2[no].text = "" + p1_r_2[no];
 					}
 				}
 			}
@@ -224,7 +223,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			if (p1_r_t[no] == -1) {
 				text_score_r_t[no].text = string.Empty;
 			} else {
-				text_score_r_t[no].text = RuntimeServices.op_Addition(string.Empty, p1_r_t[no]);
+				text_score_r_t[no].text = "" + p1_r_t[no];
 			}
 			no++;
 		}
@@ -244,25 +243,25 @@ public class set_socre : UnityEngine.MonoBehaviour
 				text_score_r_2[no].text = " ";
 			} else {
 				if (p2_r_1[no] + p2_r_2[no] == 10) {
-					text_score_r_1[no].text = RuntimeServices.op_Addition(string.Empty, p2_r_1[no]);
+					text_score_r_1[no].text = "" + p2_r_1[no];
 					text_score_r_2[no].text = "/";
 				} else {
 					if (p2_r_1[no] == -1) {
 						text_score_r_1[no].text = string.Empty;
 					} else {
-						text_score_r_1[no].text = RuntimeServices.op_Addition(string.Empty, p2_r_1[no]);
+						text_score_r_1[no].text = "" + p2_r_1[no];
 					}
 					if (p2_r_2[no] == -1) {
 						text_score_r_2[no].text = string.Empty;
 					} else {
-						text_score_r_2[no].text = RuntimeServices.op_Addition(string.Empty, p2_r_2[no]);
+						text_score_r_2[no].text = "" + p2_r_2[no];
 					}
 				}
 			}
 			if (p2_r_t[no] == -1) {
 				text_score_r_t[no].text = string.Empty;
 			} else {
-				text_score_r_t[no].text = RuntimeServices.op_Addition(string.Empty, p2_r_t[no]);
+				text_score_r_t[no].text = "" + p2_r_t[no];
 			}
 			no++;
 		}
@@ -294,7 +293,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 		 * 第一投
 		 */
 		if (is_first_round_p1) {
-			UnityEngine.Debug.Log(RuntimeServices.op_Addition("first_player_Rounds_p1start = ", Rounds_p1));
+			UnityEngine.Debug.Log("first_player_Rounds_p1start = " + Rounds_p1);
 			/**
 			 * 如果是spare裡面，接著必須計算下局的的分數
 			 */
@@ -349,19 +348,19 @@ public class set_socre : UnityEngine.MonoBehaviour
 				//換下一局重新計算第二局的保齡球數量
 				is_first_round_p1 = false;
 			}
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
-			UnityEngine.Debug.Log(RuntimeServices.op_Addition("first_player_Rounds_p1end = ", Rounds_p1));
+			text_total_.text = "" + total_scores_p1;
+			UnityEngine.Debug.Log("first_player_Rounds_p1end = " + Rounds_p1);
 			/**
 			 * 判斷是否已經玩到最後一局，如果10局都玩完的話，彈出結算畫面
 			 */
 			if (Rounds_p1 >= 10) {
 				UnityEngine.Debug.Log("game over");
 				window_gameover_single_player.active = true;
-				text_single_player_uscore.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
+				text_single_player_uscore.text = "" + total_scores_p1;
 				if (UnityEngine.PlayerPrefs.GetInt("bestscore") < total_scores_p1) {
 					UnityEngine.PlayerPrefs.SetInt("bestscore", total_scores_p1);
 				}
-				text_single_player_bscore.text = RuntimeServices.op_Addition(string.Empty, UnityEngine.PlayerPrefs.GetInt("bestscore"));
+				text_single_player_bscore.text = "" + UnityEngine.PlayerPrefs.GetInt("bestscore");
 				//遊戲結束暫停時間
 				UnityEngine.Time.timeScale = 0;
 				if (UnityEngine.PlayerPrefs.GetInt("sound") == 1) {
@@ -373,7 +372,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			 * 第二投
 			 */
 			strike_no1 = 0;
-			UnityEngine.Debug.Log(RuntimeServices.op_Addition("second_player_Rounds_p1start = ", Rounds_p1));
+			UnityEngine.Debug.Log("second_player_Rounds_p1start = " + Rounds_p1);
 			p1_r_2[Rounds_p1] = how_pins_fall - p1_r_1[Rounds_p1];
 			is_first_round_p1 = true;
 			//如果是spare的話，第二投進入這個if
@@ -393,17 +392,17 @@ public class set_socre : UnityEngine.MonoBehaviour
 			//換下一局
 			Rounds_p1++;
 			how_pins_fall = 0;
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
-			UnityEngine.Debug.Log(RuntimeServices.op_Addition("second_player_Rounds_p1end = ", Rounds_p1));
+			text_total_.text = "" + total_scores_p1;
+			UnityEngine.Debug.Log("second_player_Rounds_p1end = " + Rounds_p1);
 			//判斷是否已經玩到最後一局，如果10局都玩完的話，彈出結算畫面
 			if (Rounds_p1 >= 10) {
 				UnityEngine.Debug.Log("game over");
 				window_gameover_single_player.active = true;
-				text_single_player_uscore.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
+				text_single_player_uscore.text = "" + total_scores_p1;
 				if (UnityEngine.PlayerPrefs.GetInt("bestscore") < total_scores_p1) {
 					UnityEngine.PlayerPrefs.SetInt("bestscore", total_scores_p1);
 				}
-				text_single_player_bscore.text = RuntimeServices.op_Addition(string.Empty, UnityEngine.PlayerPrefs.GetInt("bestscore"));
+				text_single_player_bscore.text = "" + UnityEngine.PlayerPrefs.GetInt("bestscore");
 				//遊戲暫停
 				UnityEngine.Time.timeScale = 0;
 				if (UnityEngine.PlayerPrefs.GetInt("sound") == 1) {
@@ -422,13 +421,13 @@ public class set_socre : UnityEngine.MonoBehaviour
 		User UserType = user_type;
 		if (UserType == User.first_user) {
 			StartCoroutine_Auto(double_player_first_user());
-			UnityEngine.Debug.Log(RuntimeServices.op_Addition("totalplayer1 = ", total_scores_p1));
+			UnityEngine.Debug.Log("totalplayer1 = " + total_scores_p1);
 		}
 		else{
 			if (UserType == User.seconds_user) {
 				StartCoroutine_Auto(double_player_seconds_user());
-				text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
-				UnityEngine.Debug.Log(RuntimeServices.op_Addition("totalplayer2 = ", total_scores_p2));
+				text_total_.text = "" + total_scores_p2;
+				UnityEngine.Debug.Log("totalplayer2 = " + total_scores_p2);
 			}
 		}
 	}
@@ -469,7 +468,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 				}
 				//偵測是否已經有進strike，如果沒有的話，這一局將是strike
 				is_strike_p1 = true;
-				text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
+				text_total_.text = "" + total_scores_p1;
 				Show_score_player_1();
 				yield return new UnityEngine.WaitForSeconds(1);
 				//遊戲暫時停止，直到1秒後才會執行下列程式
@@ -494,7 +493,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 				//顯示第一位玩家這局比賽中擊中球瓶的數量有多少
 				Show_score_player_1();
 			}
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
+			text_total_.text = "" + total_scores_p1;
 		} else {
 			/**
 			 * 第二投
@@ -519,8 +518,8 @@ public class set_socre : UnityEngine.MonoBehaviour
 			//換下一局
 			Rounds_p1++;
 			how_pins_fall = 0;
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
+			text_total_.text = "" + total_scores_p1;
+			text_total_.text = "" + total_scores_p1;
 			//顯示第一位玩家這局比賽中擊中球瓶的數量有多少
 			Show_score_player_1();
 			yield return new UnityEngine.WaitForSeconds(1);
@@ -529,7 +528,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			user_type = User.seconds_user;
 			text_User_.text = "P2";
 			Show_score_player_2();
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
+			text_total_.text = "" + total_scores_p2;
 		}
 	}
 	public virtual System.Collections.IEnumerator double_player_seconds_user ()
@@ -570,7 +569,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 				}
 				//偵測是否已經有進strike，如果沒有的話，這一局將是strike
 				is_strike_p2 = true;
-				text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
+				text_total_.text = "" + total_scores_p2;
 				Show_score_player_2();
 				yield return new UnityEngine.WaitForSeconds(1);
 				//遊戲暫時停止，直到1秒後才會執行下列程式
@@ -593,14 +592,14 @@ public class set_socre : UnityEngine.MonoBehaviour
 				//顯示第二位玩家這局比賽中擊中球瓶的數量有多少
 				Show_score_player_2();
 			}
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
+			text_total_.text = "" + total_scores_p2;
 			if (Rounds_p2 >= 10) {
 				if (UnityEngine.PlayerPrefs.GetInt("sound") == 1) {
 					audio.PlayOneShot(audio_gameover);
 				}
 				window_gameover_double_player.active = true;
-				text_double_player_p1score.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
-				text_double_player_p2score.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
+				text_double_player_p1score.text = "" + total_scores_p1;
+				text_double_player_p2score.text = "" + total_scores_p2;
 				UnityEngine.Time.timeScale = 0;
 			}
 		} else {
@@ -627,17 +626,17 @@ public class set_socre : UnityEngine.MonoBehaviour
 			//換下一局
 			Rounds_p2++;
 			how_pins_fall = 0;
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
+			text_total_.text = "" + total_scores_p2;
 			Show_score_player_2();
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
+			text_total_.text = "" + total_scores_p2;
 			yield return new UnityEngine.WaitForSeconds(1);
 			if (Rounds_p2 >= 10) {
 				if (UnityEngine.PlayerPrefs.GetInt("sound") == 1) {
 					audio.PlayOneShot(audio_gameover);
 				}
 				window_gameover_double_player.active = true;
-				text_double_player_p1score.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
-				text_double_player_p2score.text = RuntimeServices.op_Addition(string.Empty, total_scores_p2);
+				text_double_player_p1score.text = "" + total_scores_p1;
+				text_double_player_p2score.text = "" + total_scores_p2;
 				UnityEngine.Time.timeScale = 0;
 			}
 			UnityEngine.Debug.Log("game over");
@@ -646,7 +645,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			user_type = User.first_user;
 			text_User_.text = "P1";
 			Show_score_player_1();
-			text_total_.text = RuntimeServices.op_Addition(string.Empty, total_scores_p1);
+			text_total_.text = "" + total_scores_p1;
 		}
 	}
 	/// <summary>
@@ -662,7 +661,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			no = 0;
 			for(; no < 10; no++) {
 				if(is_collide_with_ground[no]) {
-					UnityEngine.Object.Destroy(UnityEngine.GameObject.Find(RuntimeServices.op_Addition("Bowling_Pin_", no + 1)).gameObject);
+					UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("Bowling_Pin_" + (no + 1)).gameObject);
 					gui_bottle[no].active = false;
 				}
 			}
@@ -683,7 +682,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 		for (int x = 0; x < 10; x++) {
 			is_collide_with_ground[x] = false;
 			gui_bottle[x].active = true;
-			model_bottle[x] = UnityEngine.GameObject.Find(RuntimeServices.op_Addition("Bowling_Pin_", x + 1)).gameObject;
+			model_bottle[x] = UnityEngine.GameObject.Find("Bowling_Pin_" + (x + 1)).gameObject;
 		}
 	}
 	public virtual void Main ()
