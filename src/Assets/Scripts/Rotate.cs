@@ -11,9 +11,9 @@ public class Rotate : MonoBehaviour {
 	void Update () {
 		float y = transform.rotation.eulerAngles.y + speed*Time.deltaTime;
 		var q = transform.rotation;
-		var vNewVar = q.eulerAngles;
-		vNewVar.y = y;
-		q.eulerAngles = vNewVar;
+		var angles = q.eulerAngles;
+		angles.y = y;
+		q.eulerAngles = angles;
 		transform.rotation = q;
 	}
 }

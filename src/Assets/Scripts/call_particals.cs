@@ -18,8 +18,7 @@ public class call_particals : MonoBehaviour {
 	void  OnTriggerEnter ( Collider other  ){
 		if(other.collider.tag=="ball")
 		{
-			GameObject _partical1 ;
-			_partical1 = (GameObject) Instantiate(particals_frb,transform.position,transform.rotation);
+			Instantiate(particals_frb,transform.position,transform.rotation);
 			other.collider.tag="default";
 			GameObject.Find("bowlingPanelModel").SendMessage("setscore",scores);
 			if(PlayerPrefs.GetInt("sound")==1)
@@ -30,7 +29,7 @@ public class call_particals : MonoBehaviour {
 				GameObject.Find("Main Camera").animation.Play("cameravibrator");
 			}
 			if(cylinger_no==throwAllBall.no_extraball){
-				_partical1 = (GameObject) Instantiate(particals_extra,transform.position,transform.rotation);
+				Instantiate(particals_extra,transform.position,transform.rotation);
 				GameObject.Find("bowlingPanelModel").SendMessage("increaseball");
 				GameObject.Find("gui_extraball").animation.Play("ani extraball");
 			}

@@ -104,10 +104,9 @@ public class throwAllBall : MonoBehaviour {
 			}
 			if(Input.GetButtonUp("Fire1")&&isBallTouch){
 				z_up=(int)hit.point.z;
-				var nt_y = y_point;
-				var pointNewVar = hit.point;
-				pointNewVar.y = nt_y;
-				hit.point = pointNewVar;
+				var point = hit.point;
+				point.y = y_point;
+				hit.point = point;
 				Debug.Log("mouseup  =  ");
 				if((z_up-z_down)>3&&!is_gameover){
 					Debug.Log("fire  =  ");

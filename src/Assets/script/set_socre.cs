@@ -271,14 +271,13 @@ public class set_socre : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void set_scores ()
 	{
-		Status PlayStatus = play_status;
 		//分數計算方式分為單人，雙人兩種
-		if (PlayStatus == Status.Single_player) {
+		if (play_status == Status.Single_player) {
 			sinple_player_();
 			UnityEngine.Debug.Log("singleplayer = ");
 		}
 		else{
-			if (PlayStatus == Status.Double_player) {
+			if (play_status == Status.Double_player) {
 				double_player_();
 				UnityEngine.Debug.Log("doubleplayer = ");
 			}
@@ -418,13 +417,12 @@ public class set_socre : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void double_player_ ()
 	{
-		User UserType = user_type;
-		if (UserType == User.first_user) {
+		if (user_type == User.first_user) {
 			StartCoroutine_Auto(double_player_first_user());
 			UnityEngine.Debug.Log("totalplayer1 = " + total_scores_p1);
 		}
 		else{
-			if (UserType == User.seconds_user) {
+			if (user_type == User.seconds_user) {
 				StartCoroutine_Auto(double_player_seconds_user());
 				text_total_.text = "" + total_scores_p2;
 				UnityEngine.Debug.Log("totalplayer2 = " + total_scores_p2);
