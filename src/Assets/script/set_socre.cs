@@ -517,7 +517,6 @@ public class set_socre : UnityEngine.MonoBehaviour
 			Rounds_p1++;
 			how_pins_fall = 0;
 			text_total_.text = "" + total_scores_p1;
-			text_total_.text = "" + total_scores_p1;
 			//顯示第一位玩家這局比賽中擊中球瓶的數量有多少
 			Show_score_player_1();
 			yield return new UnityEngine.WaitForSeconds(1);
@@ -626,7 +625,6 @@ public class set_socre : UnityEngine.MonoBehaviour
 			how_pins_fall = 0;
 			text_total_.text = "" + total_scores_p2;
 			Show_score_player_2();
-			text_total_.text = "" + total_scores_p2;
 			yield return new UnityEngine.WaitForSeconds(1);
 			if (Rounds_p2 >= 10) {
 				if (UnityEngine.PlayerPrefs.GetInt("sound") == 1) {
@@ -651,10 +649,6 @@ public class set_socre : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void destroy_pin ()
 	{
-		no = 0;
-		while (no < 10) {
-			no++;
-		}
 		if (is_first_round_p1) {
 			no = 0;
 			for(; no < 10; no++) {
@@ -682,8 +676,5 @@ public class set_socre : UnityEngine.MonoBehaviour
 			gui_bottle[x].active = true;
 			model_bottle[x] = UnityEngine.GameObject.Find("Bowling_Pin_" + (x + 1)).gameObject;
 		}
-	}
-	public virtual void Main ()
-	{
 	}
 }
