@@ -109,7 +109,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 	/// Audio Pins fall將會播放此音樂
 	/// </summary>
 	public UnityEngine.AudioClip audio_pinsfall;
-	bool is_first_round_p1 = true;
+	bool is_first_roll = true;
 	bool is_first_round_p2 = true;
 
 	[System.NonSerialized]
@@ -148,7 +148,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 				is_collide_with_ground[x] = true;
 				gui_bottle[x].active = false;
 				how_pins_fall++;
-				if (is_first_round_p1) {
+				if (is_first_roll) {
 					if (how_pins_fall == 10 && strike_no1 >= 2) {
 						turkey.active = true;
 						if (UnityEngine.PlayerPrefs.GetInt("sound") == 1) {
@@ -273,12 +273,12 @@ public class set_socre : UnityEngine.MonoBehaviour
 	{
 		//分數計算方式分為單人，雙人兩種
 		if (play_status == Status.Single_player) {
-			sinple_player_();
+			single_player();
 			UnityEngine.Debug.Log("singleplayer = ");
 		}
 		else{
 			if (play_status == Status.Double_player) {
-				double_player_();
+				double_player();
 				UnityEngine.Debug.Log("doubleplayer = ");
 			}
 		}
@@ -286,12 +286,12 @@ public class set_socre : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// 單人模式計分方式
 	/// </summary>
-	public virtual void sinple_player_ ()
+	public virtual void single_player ()
 	{
 		/**
 		 * 第一投
 		 */
-		if (is_first_round_p1) {
+		if (is_first_roll) {
 			UnityEngine.Debug.Log("first_player_Rounds_p1start = " + Rounds_p1);
 			/**
 			 * 如果是spare裡面，接著必須計算下局的的分數
@@ -317,7 +317,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 					total_scores_p1 = total_scores_p1 + 10 + p1_r_1[Rounds_p1 - 1] + p1_r_1[Rounds_p1];
 					p1_r_t[Rounds_p1 - 2] = total_scores_p1;
 				}
-				is_first_round_p1 = true;
+				is_first_roll = true;
 				//換下一局重新擺設
 				resetbottles();
 				//換下一局重新計算
@@ -345,7 +345,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 					p1_r_t[Rounds_p1 - 2] = total_scores_p1;
 				}
 				//換下一局重新計算第二局的保齡球數量
-				is_first_round_p1 = false;
+				is_first_roll = false;
 			}
 			text_total_.text = "" + total_scores_p1;
 			UnityEngine.Debug.Log("first_player_Rounds_p1end = " + Rounds_p1);
@@ -373,7 +373,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			strike_no1 = 0;
 			UnityEngine.Debug.Log("second_player_Rounds_p1start = " + Rounds_p1);
 			p1_r_2[Rounds_p1] = how_pins_fall - p1_r_1[Rounds_p1];
-			is_first_round_p1 = true;
+			is_first_roll = true;
 			//如果是spare的話，第二投進入這個if
 			if (how_pins_fall == 10) {
 				is_spare_p1 = true;
@@ -415,7 +415,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// 雙人計分方式
 	/// </summary>
-	public virtual void double_player_ ()
+	public virtual void double_player ()
 	{
 		if (user_type == User.first_user) {
 			StartCoroutine_Auto(double_player_first_user());
@@ -432,7 +432,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator double_player_first_user ()
 	{
 		//第一輪
-		if (is_first_round_p1) {
+		if (is_first_roll) {
 			/**
 			 * 如果是spare裡面，接著必須計算下局的的分數
 			 */
@@ -452,7 +452,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 					total_scores_p1 = total_scores_p1 + 10 + p1_r_1[Rounds_p1 - 1] + p1_r_1[Rounds_p1];
 					p1_r_t[Rounds_p1 - 2] = total_scores_p1;
 				}
-				is_first_round_p1 = true;
+				is_first_roll = true;
 				//換下一局
 				Rounds_p1++;
 				//第十局之後沒有下一局，strike就以已投的球計分
@@ -487,7 +487,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 					p1_r_t[Rounds_p1 - 2] = total_scores_p1;
 				}
 				//換下一局吧
-				is_first_round_p1 = false;
+				is_first_roll = false;
 				//顯示第一位玩家這局比賽中擊中球瓶的數量有多少
 				Show_score_player_1();
 			}
@@ -497,7 +497,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			 * 第二投
 			 */
 			p1_r_2[Rounds_p1] = how_pins_fall - p1_r_1[Rounds_p1];
-			is_first_round_p1 = true;
+			is_first_roll = true;
 			strike_no1 = 0;
 			//如果是spare的話，第二投進入這個if
 			if (how_pins_fall == 10) {
@@ -531,7 +531,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator double_player_seconds_user ()
 	{
 		//第一輪
-		if (is_first_round_p1) {
+		if (is_first_roll) {
 			/**
 			 * 如果是spare裡面，接著必須計算下局的的分數
 			 */
@@ -553,7 +553,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 					total_scores_p2 = total_scores_p2 + 10 + p2_r_1[Rounds_p2 - 1] + p2_r_1[Rounds_p2];
 					p2_r_t[Rounds_p2 - 2] = total_scores_p2;
 				}
-				is_first_round_p1 = true;
+				is_first_roll = true;
 				Rounds_p2++;
 				//第十局之後沒有下一局，strike就以已投的球計分
 				if (Rounds_p2 >= 10) {
@@ -585,7 +585,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 					p2_r_t[Rounds_p2 - 2] = total_scores_p2;
 				}
 				//換下一局吧
-				is_first_round_p1 = false;
+				is_first_roll = false;
 				//顯示第二位玩家這局比賽中擊中球瓶的數量有多少
 				Show_score_player_2();
 			}
@@ -604,7 +604,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 			 * 第二投
 			 */
 			p2_r_2[Rounds_p2] = how_pins_fall - p2_r_1[Rounds_p2];
-			is_first_round_p1 = true;
+			is_first_roll = true;
 			strike_no2 = 0;
 			//如果是spare的話，第二投進入這個if
 			if (how_pins_fall == 10) {
@@ -649,7 +649,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void destroy_pin ()
 	{
-		if (is_first_round_p1) {
+		if (is_first_roll) {
 			no = 0;
 			for(; no < 10; no++) {
 				if(is_collide_with_ground[no]) {
