@@ -27,7 +27,7 @@ public class throwAllBall : MonoBehaviour {
 	void  Start (){
 		is_pause=false;
 		totalball=10;
-		text_totalball.GetComponent<TextMesh>().text=""+totalball;
+		text_totalball.text=""+totalball;
 		no_ticket=Random.Range(2,6);
 		while ((no_ticket==randdom_multiple)||(no_ticket==no_extraball))
 			no_ticket=Random.Range(2,6);
@@ -40,11 +40,11 @@ public class throwAllBall : MonoBehaviour {
 	int z_down,x_down,z_up,y_point;
 	void  setscore ( int scr  ){
 		score+=(scr*no_multiple);
-		text_score.GetComponent<TextMesh>().text=""+score;
+		text_score.text=""+score;
 	}
 	void  increaseball (){
 		totalball++;
-		text_totalball.GetComponent<TextMesh>().text=""+totalball;
+		text_totalball.text=""+totalball;
 		extraball.active=false;
 		no_extraball=50;
 	}
@@ -61,7 +61,7 @@ public class throwAllBall : MonoBehaviour {
 	}
 	void  scoremultiple (){
 		no_multiple++;
-		text_multiple.GetComponent<TextMesh>().text=""+no_multiple+"x";
+		text_multiple.text=""+no_multiple+"x";
 		extra_multiple.active=false;
 		randdom_multiple=50;
 	}
@@ -111,7 +111,7 @@ public class throwAllBall : MonoBehaviour {
 				if((z_up-z_down)>3&&!is_gameover){
 					Debug.Log("fire  =  ");
 					totalball--;
-					text_totalball.GetComponent<TextMesh>().text=""+totalball;
+					text_totalball.text=""+totalball;
 					if(totalball<=0)
 					{
 						is_gameover=true;

@@ -115,12 +115,7 @@ public class StartButton : MonoBehaviour
 	
 	public bool IsMobile ()
 	{
-		bool is_mobile = Application.platform == RuntimePlatform.IPhonePlayer;
-		if(!is_mobile)
-		{
-			is_mobile = Application.platform == RuntimePlatform.Android;
-		}
-		return is_mobile;
+		return Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android;
 	}
 	
 }

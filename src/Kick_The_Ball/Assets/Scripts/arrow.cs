@@ -108,12 +108,7 @@ action_up();
 	
 	public bool IsMobile ()
 	{
-		bool is_mobile = Application.platform == RuntimePlatform.IPhonePlayer;
-		if(!is_mobile)
-		{
-			is_mobile = Application.platform == RuntimePlatform.Android;
-		}
-		return is_mobile;
+		return Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android;
 	}
 	
 }

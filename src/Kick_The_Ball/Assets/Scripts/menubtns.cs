@@ -212,12 +212,7 @@ is_child_window_show = true;
 	
 	public bool IsMobile ()
 	{
-		bool is_mobile = Application.platform == RuntimePlatform.IPhonePlayer;
-		if(!is_mobile)
-		{
-			is_mobile = Application.platform == RuntimePlatform.Android;
-		}
-		return is_mobile;
+		return Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android;
 	}
 	
 }
