@@ -284,6 +284,19 @@ public class set_socre : UnityEngine.MonoBehaviour
 		}
 	}
 	/// <summary>
+	/// 第十局之後沒有下一局，strike就以已投的球計分：還在等的第九局算20，第十局算10
+	/// </summary>
+	int score_tenth_frame_strike (int[] r_t, int total_scores)
+	{
+		if (r_t[8] == -1) {
+			total_scores = total_scores + 20;
+			r_t[8] = total_scores;
+		}
+		total_scores = total_scores + 10;
+		r_t[9] = total_scores;
+		return total_scores;
+	}
+	/// <summary>
 	/// 單人模式計分方式
 	/// </summary>
 	public virtual void single_player ()
@@ -324,12 +337,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 				Rounds_p1++;
 				//第十局之後沒有下一局，strike就以已投的球計分
 				if (Rounds_p1 >= 10) {
-					if (p1_r_t[8] == -1) {
-						total_scores_p1 = total_scores_p1 + 20;
-						p1_r_t[8] = total_scores_p1;
-					}
-					total_scores_p1 = total_scores_p1 + 10;
-					p1_r_t[9] = total_scores_p1;
+					total_scores_p1 = score_tenth_frame_strike(p1_r_t, total_scores_p1);
 				}
 				//偵測是否已經有進strike，如果沒有的話，這一局將是strike
 				is_strike_p1 = true;
@@ -457,12 +465,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 				Rounds_p1++;
 				//第十局之後沒有下一局，strike就以已投的球計分
 				if (Rounds_p1 >= 10) {
-					if (p1_r_t[8] == -1) {
-						total_scores_p1 = total_scores_p1 + 20;
-						p1_r_t[8] = total_scores_p1;
-					}
-					total_scores_p1 = total_scores_p1 + 10;
-					p1_r_t[9] = total_scores_p1;
+					total_scores_p1 = score_tenth_frame_strike(p1_r_t, total_scores_p1);
 				}
 				//偵測是否已經有進strike，如果沒有的話，這一局將是strike
 				is_strike_p1 = true;
@@ -557,12 +560,7 @@ public class set_socre : UnityEngine.MonoBehaviour
 				Rounds_p2++;
 				//第十局之後沒有下一局，strike就以已投的球計分
 				if (Rounds_p2 >= 10) {
-					if (p2_r_t[8] == -1) {
-						total_scores_p2 = total_scores_p2 + 20;
-						p2_r_t[8] = total_scores_p2;
-					}
-					total_scores_p2 = total_scores_p2 + 10;
-					p2_r_t[9] = total_scores_p2;
+					total_scores_p2 = score_tenth_frame_strike(p2_r_t, total_scores_p2);
 				}
 				//偵測是否已經有進strike，如果沒有的話，這一局將是strike
 				is_strike_p2 = true;
